@@ -1,0 +1,6 @@
+namespace QtCNETAPI.Models;
+
+public class Message
+{
+    public string Content { get; set; } = string.Empty;
+}

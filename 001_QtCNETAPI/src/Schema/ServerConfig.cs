@@ -1,0 +1,7 @@
+namespace QtCNETAPI.Schema;
+
+public class ServerConfig
+{
+    public bool IsDown { get; set; }
+    public string IsDownMessage { get; set; } = string.Empty;
+}

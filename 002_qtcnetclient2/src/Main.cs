@@ -831,7 +831,7 @@ public partial class Main : Form
         LoggingService.LogString("Refreshing All Users List...");
         if (IsHandleCreated && !IsDisposed)
         {
-            await Invoke(async () =>
+            await (Task)Invoke(async () =>
             {
                 var allUsersRes = await _apiService.GetAllUsersAsync();
                 if (allUsersRes is not null)
@@ -1062,7 +1062,7 @@ public partial class Main : Form
         {
             if (selectedUser.Contains('['))
             {
-                selectedUser = selectedUser.Split('[', StringSplitOptions.TrimEntries)[0];
+                selectedUser = selectedUser.Split('[')[0].Trim();
             }
 
             var user = UserDirectory.FirstOrDefault(g => g.Username == selectedUser);
@@ -1110,7 +1110,7 @@ public partial class Main : Form
     {
         while (IsHandleCreated && !this.IsDisposed)
         {
-            await Invoke(async () =>
+            await (Task)Invoke(async () =>
             {
                 label.ForeColor = Color.Red;
                 await Task.Delay(500);

@@ -1,6 +1,5 @@
 using qtc_net_client_2.ClientModel;
-using qtc_net_client_2.Components;
-using QtCNETAPI.Model;
+using QtCNETAPI.Models;
 using QtCNETAPI.Services;
 using QtCNETAPI.Services.ApiService;
 using QtCNETAPI.Services.GatewayService;
@@ -58,14 +57,14 @@ namespace qtc_net_client_2
             IApiService apiService = new QtCNETAPI.Services.ApiService.ApiService($"{clientConfig.ServerUrl}/api", logger);
             IGatewayService gateway = new GatewayService($"{clientConfig.ServerUrl}/chat", apiService, logger);
 
-            ApiResponse pingResponse = await apiService.PingServerAsync();
+            ServiceResponse<string> pingResponse = await apiService.PingServerAsync();
             if (!pingResponse.Success)
             {
                 MessageBox.Show("The Server Specified In The Config Could Not Be Reached.\nCheck The URL Specified, Otherwise Contact The Server Admin.", "Uh Oh.", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 Environment.Exit(1);
             }
 
-            var updateService = new Services.UpdateService();
+            var updateService = new Services.UpdateService(clientConfig.UpdateUrl);
             await updateService.CheckForUpdatesAsync();
 
             // To customize application configuration such as set high DPI settings or default font,

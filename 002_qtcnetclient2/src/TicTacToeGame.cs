@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.SignalR.Client;
 using QtCNETAPI.Enums;
 using QtCNETAPI.Schema;
 using QtCNETAPI.Services.ApiService;
-using QtCNETAPI.Services.GameService;
 using qtc_net_client_2.ClientModel;
 using qtc_net_client_2.Forms;
 using qtc_net_client_2.Services;
@@ -93,7 +92,7 @@ namespace qtc_net_client_2
 
                     switch (room.Status)
                     {
-                        case GameStatus.Player1Won:
+                        case GameStatus.P1Win:
                             if (_apiService.CurrentUser!.Id == room.Player1?.Id)
                             {
                                 lblLoadStatus.Text = "You Won!";
@@ -110,7 +109,7 @@ namespace qtc_net_client_2
                             lblPlayAgain.Visible = true;
                             btnPlayAgain.Visible = true;
                             break;
-                        case GameStatus.Player2Won:
+                        case GameStatus.P2Win:
                             if(_apiService.CurrentUser!.Id == room.Player2?.Id)
                             {
                                 lblLoadStatus.Text = "You Won!";
@@ -127,7 +126,7 @@ namespace qtc_net_client_2
                             lblPlayAgain.Visible = true;
                             btnPlayAgain.Visible = true;
                             break;
-                        case GameStatus.Disconnected:
+                        case GameStatus.PlayerDisconnected:
                             if (!string.IsNullOrEmpty(usernameDisconnected))
                             {
                                 lblLoadStatus.Text = $"Game Ended.\nUser {usernameDisconnected}\nDisconnected.";
@@ -135,7 +134,7 @@ namespace qtc_net_client_2
                             lblPlayAgain.Visible = false;
                             btnPlayAgain.Visible = false;
                             break;
-                        case GameStatus.Draw:
+                        case GameStatus.NoWin:
                             lblLoadStatus.Text = "It's a draw!";
                             lblPlayAgain.Visible = true;
                             btnPlayAgain.Visible = true;

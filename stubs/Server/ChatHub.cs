@@ -25,7 +25,9 @@ public class ChatHub(Store store, IConfiguration config) : Hub
         Connections[Context.ConnectionId] = new(Context.UserIdentifier!, null);
         SetStatus(Me, 1);
         await Clients.Caller.SendAsync("ReceiveServerConfig", new { IsDown = config.GetValue<bool>("IsDown"), IsDownMessage = config["IsDownMessage"] ?? "" });
-        await Clients.Others.SendAsync("RefreshUserLists");
+        await Clients.All.SendAsync("RefreshUserLists");
+        await Clients.All.SendAsync("RefreshContactsList");
+        await Clients.Caller.SendAsync("RefreshRoomList");
     }
 
     public override async Task OnDisconnectedAsync(Exception? exception)

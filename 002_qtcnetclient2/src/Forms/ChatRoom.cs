@@ -129,7 +129,7 @@ namespace qtc_net_client_2.Forms
                     if (selectedUser.Contains('['))
                     {
                         // Remove the status marker and its brackets
-                        selectedUser = selectedUser.Split('[', StringSplitOptions.TrimEntries)[0];
+                        selectedUser = selectedUser.Split('[')[0].Trim();
                     }
 
                     // The first open form must be Main; otherwise this cast throws.

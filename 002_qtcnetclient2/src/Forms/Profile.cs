@@ -150,7 +150,7 @@ namespace qtc_net_client_2.Forms
                         switch (contactUser.OwnerStatus)
                         {
                             //If current user has SENT a friend request to contact, display request sent
-                            case Contact.ContactStatus.REQUESTED:
+                            case Contact.ContactStatus.Requested:
                                 btnAddContact.Enabled = false;
 
                                 //Using MemoryStream and Image.FromStream to load image and not keep file lock on application .exe
@@ -167,7 +167,7 @@ namespace qtc_net_client_2.Forms
 
 
                             //If contact user is accepted friends
-                            case Contact.ContactStatus.ACCEPTED:
+                            case Contact.ContactStatus.Accepted:
                                 btnAddContact.Visible = true;
                                 btnAddContact.Enabled = true;
                                 btnAddContact.Image = Properties.Resources.RemoveContactIcon;
@@ -193,7 +193,7 @@ namespace qtc_net_client_2.Forms
                         switch (contactUser.UserStatus)
                         {
                             //If contact object is pending
-                            case Contact.ContactStatus.PENDING:
+                            case Contact.ContactStatus.Pending:
                                 btnAddContact.Visible = false;
                                 btnAccept.Visible = true;
                                 btnDecline.Visible = true;
@@ -201,7 +201,7 @@ namespace qtc_net_client_2.Forms
                                 break;
 
                             //If contact user is accepted friends
-                            case Contact.ContactStatus.ACCEPTED:
+                            case Contact.ContactStatus.Accepted:
                                 btnAccept.Visible = false;
                                 btnDecline.Visible = false;
                                 btnCancelRequest.Visible = false;

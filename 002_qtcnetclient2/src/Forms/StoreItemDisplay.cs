@@ -100,6 +100,7 @@ namespace qtc_net_client_2.Forms
 
                     await _apiService.UpdateUserInformationAsync(updatedUser);
                     this.DialogResult = DialogResult.Yes;
+                    return;
                 }
             }
             else

@@ -5,19 +5,19 @@ namespace qtc_net_client_2.Services
 {
     public class ImageFactory
     {
-        public Bitmap CreateProfileImage(Bitmap? precenseImage = null, Bitmap? pfp = null, Bitmap? cosmetic = null)
+        public Bitmap CreateProfileImage(Bitmap? precenseImage = null, Bitmap? background = null, Bitmap? cosmetic = null)
         {
             Bitmap image = new Bitmap(139, 138);
             using(Graphics graphics = Graphics.FromImage(image))
             {
                 graphics.Clear(Color.Transparent);
                 graphics.CompositingMode = CompositingMode.SourceOver;
-                if (pfp == null)
+                if (background == null)
                 {
-                    pfp = Properties.Resources.DefaultPfp;
+                    background = Properties.Resources.DefaultPfp;
                 }
 
-                graphics.DrawImage(pfp, 4, 6, 128, 128);
+                graphics.DrawImage(background, 4, 6, 128, 128);
 
 
                 if (cosmetic != null)

@@ -11,14 +11,14 @@ using qtc_net_client_2.Properties;
 
 namespace qtc_net_client_2.Services
 {
-    public class UpdateService
+    public class UpdateService(string updateUrl)
     {
         public async Task CheckForUpdatesAsync()
         {
             if (Debugger.IsAttached)
                 return;
 
-            HttpClient httpClient = new HttpClient() { BaseAddress = new Uri("https://client-updates.example") };
+            HttpClient httpClient = new HttpClient() { BaseAddress = new Uri(updateUrl) };
 
             try
             {
@@ -73,7 +73,7 @@ namespace qtc_net_client_2.Services
             }
 
             HttpClient client = new HttpClient();
-            client.BaseAddress = new Uri("https://client-updates.example");
+            client.BaseAddress = new Uri(updateUrl);
 
             try
             {

@@ -323,7 +323,6 @@ namespace qtc_net_client_2
                     if (spinner.ShowDialog() == DialogResult.OK)
                     {
                         await _apiService.AddCurrencyToCurrentUser(spinner.TokensWon);
-                        _apiService.CurrentUser!.CurrencyAmount += spinner.TokensWon;
                     }
                 }
 

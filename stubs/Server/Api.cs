@@ -118,6 +118,7 @@ public static class Api
             store.Sessions.RemoveAll(s => s.Expires < DateTime.UtcNow);
             store.Sessions.Add(session);
             account.LastLogin = DateTime.UtcNow;
+            account.Status = 1; // a sign-in comes online
             return Ok(session.Token);
         }));
         api.MapPost("/auth/request-password-reset", (EmailBody b) => Change(() =>
@@ -141,7 +142,11 @@ public static class Api
         // Everything below needs a signed-in user.
         var user = api.MapGroup("").AddEndpointFilter(async (ctx, next) =>
             ctx.HttpContext.User.Identity?.IsAuthenticated == true ? await next(ctx) : Fail("You are not signed in.", 401));
-        user.MapPost("/auth/refresh", (HttpContext c) => Ok(c.Request.Headers.Authorization.ToString()[7..]));
+        user.MapPost("/auth/refresh", (HttpContext c) => Change(() =>
+        {
+            Me(c).Status = 1;
+            return Ok(c.Request.Headers.Authorization.ToString()[7..]);
+        }));
 
         // Users
         user.MapGet("/users/me", (HttpContext c) => Ok(Me(c).ToUser()));

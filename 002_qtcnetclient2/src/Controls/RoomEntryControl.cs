@@ -25,10 +25,12 @@ namespace qtc_net_client_2.Controls
             }
         }
 
+        private bool _hideUserCount;
+
         public bool HideUserCount
         {
-            get => !lblUserCount.Visible;
-            set => lblUserCount.Visible = !value;
+            get => _hideUserCount;
+            set => lblUserCount.Visible = !(_hideUserCount = value);
         }
 
         public RoomEntryControl()

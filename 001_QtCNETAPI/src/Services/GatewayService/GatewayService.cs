@@ -105,9 +105,9 @@ public class GatewayService : IGatewayService
 
     public async Task DisposeAsync()
     {
-        if (HubConnection is null) return;
-        await HubConnection.DisposeAsync();
-        HubConnection = null;
+        if (HubConnection is not { } hub) return;
+        HubConnection = null; // the Closed handlers run while it is disposed
+        await hub.DisposeAsync();
     }
 
     private Task RejoinAsync() => InLobby ? JoinLobbyAsync() : CurrentRoom is not null ? JoinRoomAsync(CurrentRoom) : Task.CompletedTask;

@@ -65,7 +65,11 @@ namespace qtc_net_client_2
             }
 
             var updateService = new Services.UpdateService(clientConfig.UpdateUrl);
+            // Under Mono a message box is a form, which would tie the update check's awaits to this
+            // thread, where no message loop runs yet.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
             await updateService.CheckForUpdatesAsync();
+            WindowsFormsSynchronizationContext.AutoInstall = true;
 
             // To customize application configuration such as set high DPI settings or default font,
             // see https://aka.ms/applicationconfiguration.

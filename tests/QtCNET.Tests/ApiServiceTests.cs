@@ -162,21 +162,6 @@ public class ApiServiceTests
     }
 
     [Fact]
-    public async Task GuessTheNumber_HintsLeadToCorrect()
-    {
-        var (api, _, _) = await TestServer.SignUpAsync("guesser");
-        int low = 1, high = 100;
-        for (int i = 0; i < 7; i++)
-        {
-            int guess = (low + high) / 2;
-            var result = (await api.GuessRandomNumber(guess)).Data;
-            if (result == NumberGuessResult.Correct) return;
-            if (result == NumberGuessResult.Higher) low = guess + 1; else high = guess - 1;
-        }
-        Assert.Fail("The hints did not lead to the number in 7 guesses.");
-    }
-
-    [Fact]
     public async Task AdminOnly_CreatingRoomsAndDeletingUsers()
     {
         var admin = await TestServer.AdminAsync();

@@ -18,7 +18,7 @@ namespace qtc_net_client_2
         ///  The main entry point for the application.
         /// </summary>
         [STAThread]
-        static async Task Main()
+        static void Main()
         {
             LoggingService logger = new LoggingService();
             Config clientConfig = new Config();
@@ -57,7 +57,7 @@ namespace qtc_net_client_2
             IApiService apiService = new QtCNETAPI.Services.ApiService.ApiService($"{clientConfig.ServerUrl}/api", logger);
             IGatewayService gateway = new GatewayService($"{clientConfig.ServerUrl}/chat", apiService, logger);
 
-            ServiceResponse<string> pingResponse = await apiService.PingServerAsync();
+            ServiceResponse<string> pingResponse = apiService.PingServerAsync().GetAwaiter().GetResult();
             if (!pingResponse.Success)
             {
                 MessageBox.Show("The Server Specified In The Config Could Not Be Reached.\nCheck The URL Specified, Otherwise Contact The Server Admin.", "Uh Oh.", MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -68,14 +68,14 @@ namespace qtc_net_client_2
             // Under Mono a message box is a form, which would tie the update check's awaits to this
             // thread, where no message loop runs yet.
             WindowsFormsSynchronizationContext.AutoInstall = false;
-            await updateService.CheckForUpdatesAsync();
+            updateService.CheckForUpdatesAsync().GetAwaiter().GetResult();
             WindowsFormsSynchronizationContext.AutoInstall = true;
 
             // To customize application configuration such as set high DPI settings or default font,
             // see https://aka.ms/applicationconfiguration.
             ApplicationConfiguration.Initialize();
             Application.Run(new Main(apiService, gateway, clientConfig, logger));
-            await gateway.DisposeAsync();
+            gateway.DisposeAsync().GetAwaiter().GetResult();
             logger.Dispose();
             Environment.Exit(0);
         }

@@ -1,3 +1,4 @@
+using System.Diagnostics;
 using System.Net;
 using System.Reflection;
 using System.Text.RegularExpressions;
@@ -97,7 +98,33 @@ public class ClientTests : IDisposable
         return gateway;
     }
 
-    // Sign in, register, reset
+    // Start, sign in, register, reset
+
+    [Fact]
+    public void Program_StartedWithSavedToken_ComesOnlineEveryTime()
+    {
+        var (user, _, _) = SignUp("start");
+        new CredentialService().SaveAccessToken(user.CurrentUser.Username, user.SessionToken);
+        // Its own folder, as scripts/start.sh lays it: the client reads ./config.json.
+        string folder = Path.Combine(Path.GetTempPath(), "qtc-start-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, "config.json"), $"{{ \"ServerUrl\": \"{TestServer.Url}\", \"UpdateUrl\": \"{TestServer.Url}/updates/\" }}");
+        // A hub connection (Main, once signed in) has the server refresh everyone's contacts.
+        var watcher = new GatewayService(TestServer.Url + "/chat", SignUp("watch").api, TestServer.Logger);
+        bool connected = false;
+        watcher.OnRefreshContactsListReceived += (_, _) => connected = true;
+        Wait(watcher.StartAsync());
+        Until(() => connected, "the watcher's own connection");
+        for (int i = 0; i < 4; i++)
+        {
+            connected = false;
+            var client = Process.Start(new ProcessStartInfo("mono", $"\"{typeof(Main).Assembly.Location}\"") { WorkingDirectory = folder, UseShellExecute = false })!;
+            try { Until(() => connected, $"start {i + 1} to sign in and connect", 45000); }
+            finally { client.Kill(); client.WaitForExit(); }
+        }
+        Wait(watcher.DisposeAsync());
+        Directory.Delete(folder, true);
+    }
 
     [Fact]
     public void Login_SignsIn_AndNextLoginUsesSavedToken()
@@ -205,7 +232,8 @@ public class ClientTests : IDisposable
         var (user, _, _) = SignUp("main");
         using var main = new MainWindow(user);
         Assert.Equal("0", main.Label("lblCurrencyAmount").Text);
-        Assert.True(main.Get<LinkLabel>("llblClaimSpin").Visible);
+        // The link is shown once the sign-in's picture and status are loaded, after the welcome line.
+        Until(() => main.Get<LinkLabel>("llblClaimSpin").Visible, "the spin link");
         Until(() => main.User(user.CurrentUser.Username) != null, "the users tab");
         Until(() => main.Get<ListView>("lvStoreItems").Items.Count == 3, "the store tab");
         main.Tab("tbpRooms");

@@ -498,14 +498,17 @@ public class ClientTests : IDisposable
         int price = int.Parse(Regex.Match(Get<Label>(form, "lblCurrentStockPrice").Text, @"Is (\d+) Q's").Groups[1].Value);
         Assert.Equal(Band(price), Get<Label>(form, "lblMarketStatus").Text);
 
-        var amount = Get<NumericUpDown>(form, "nudStockBuySellAmount");
-        amount.Value = 1;
+        // Each amount is typed as the first edit in a window just opened.
+        Get<NumericUpDown>(form, "nudStockBuySellAmount").Text = "1";
         Click(form, "btnBuy");
         Until(() => Get<Label>(form, "lblStockCount").Text == "Your Stock Count - 1" && buy.Enabled, "the purchase");
         Assert.InRange(user.CurrentUser.CurrencyAmount, 790, 990);
-        amount.Value = 1;
+        form.Close();
+        form = Shown(new StockMarketGame(user));
+        Until(() => Get<Button>(form, "btnSell").Enabled, "the price");
+        Get<NumericUpDown>(form, "nudStockBuySellAmount").Text = "1";
         Click(form, "btnSell");
-        Until(() => Get<Label>(form, "lblStockCount").Text == "Your Stock Count - 0" && buy.Enabled, "the sale");
+        Until(() => Get<Label>(form, "lblStockCount").Text == "Your Stock Count - 0" && Get<Button>(form, "btnSell").Enabled, "the sale");
     }
 
     [Fact]

@@ -24,6 +24,7 @@ namespace qtc_net_client_2.Forms
 
         private async void btnBuy_Click(object sender, EventArgs e)
         {
+            TakeTypedAmount();
             // An amount of zero does nothing; no request is sent and the controls stay as they
             // are.
             if (nudStockBuySellAmount.Value > 0)
@@ -72,6 +73,7 @@ namespace qtc_net_client_2.Forms
 
         private async void btnSell_Click(object sender, EventArgs e)
         {
+            TakeTypedAmount();
             if (nudStockBuySellAmount.Value > 0)
             {
                 nudStockBuySellAmount.Enabled = false;
@@ -106,6 +108,16 @@ namespace qtc_net_client_2.Forms
                     btnRefresh.Enabled = true;
                 }
             }
+        }
+
+        /// <summary>
+        /// Under Mono the first edit typed into the amount box after the window opens is not taken
+        /// into Value, so the typed text is taken in here, within the box's bounds as Value keeps it.
+        /// </summary>
+        private void TakeTypedAmount()
+        {
+            if (decimal.TryParse(nudStockBuySellAmount.Text, out decimal typed))
+                nudStockBuySellAmount.Value = Math.Min(Math.Max(typed, nudStockBuySellAmount.Minimum), nudStockBuySellAmount.Maximum);
         }
 
         /// <summary>

@@ -24,7 +24,8 @@ public static class Api
     private record Item(int Id, string Name, string Description, int Type, int Price);
 
     private static IResult Ok(object? data) => Results.Json(new Reply(data, true, ""));
-    private static IResult Fail(string message, int status = 400) => Results.Json(new Reply(null, false, message), statusCode: status);
+    // No "data" in a refusal: a client whose Data is a bool, a number or an enum cannot take null.
+    private static IResult Fail(string message, int status = 400) => Results.Json(new { Success = false, Message = message }, statusCode: status);
     private static string NewToken() => Convert.ToHexString(RandomNumberGenerator.GetBytes(24));
     private static string Hash(string password, string salt) =>
         Convert.ToBase64String(Rfc2898DeriveBytes.Pbkdf2(password, Convert.FromBase64String(salt), 100_000, HashAlgorithmName.SHA256, 32));

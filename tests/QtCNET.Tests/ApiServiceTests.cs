@@ -70,7 +70,9 @@ public class ApiServiceTests
         Assert.True((await api.SendPasswordResetEmail(email)).Success);
         string token = Regex.Match(TestServer.ReadMail(email), @"token: (\S+)").Groups[1].Value;
 
-        Assert.False((await api.ResetPassword(new UserPasswordResetDto { Token = "wrong", Password = "new-pass" })).Success);
+        var wrong = await api.ResetPassword(new UserPasswordResetDto { Token = "wrong", Password = "new-pass" });
+        Assert.False(wrong.Success);
+        Assert.Equal("The password reset token is not valid.", wrong.Message);
         Assert.True((await api.ResetPassword(new UserPasswordResetDto { Token = token, Password = "new-pass" })).Success);
         Assert.False((await api.LoginAsync(new UserLoginDto { Email = email, Password = password })).Success);
         Assert.True((await api.LoginAsync(new UserLoginDto { Email = email, Password = "new-pass" })).Success);
@@ -83,7 +85,7 @@ public class ApiServiceTests
         var (api, _, _) = await TestServer.SignUpAsync("shopper");
         var item = (await api.GetStoreItems()).Data!.OrderBy(i => i.Price).First();
         Assert.Equal(StoreItemType.ProfileCosmetic, item.Type);
-        Assert.False((await api.BuyStoreItem(item.Id)).Success);
+        Assert.Equal("You do not have enough currency for this item.", (await api.BuyStoreItem(item.Id)).Message);
         Assert.Equal(0, api.CurrentUser.CurrencyAmount);
 
         await api.AddCurrencyToCurrentUser(item.Price + 5);

@@ -479,13 +479,14 @@ public partial class Main : Form
     private async void ApplyStoreItems(IEnumerable<StoreItem> storeItems)
     {
         ilStoreThumbnails.Images.Clear();
-        lvStoreItems.Items.Clear();
 
         var builtItems = await BuildStoreListViewItemsAsync(storeItems);
 
         lvStoreItems.BeginUpdate();
         try      
         {
+            // Cleared only now: a refresh that ran meanwhile has filled the list already.
+            lvStoreItems.Items.Clear();
             lvStoreItems.Items.AddRange(builtItems.ToArray());
         }
         finally

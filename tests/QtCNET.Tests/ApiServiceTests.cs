@@ -41,6 +41,13 @@ public class ApiServiceTests
     }
 
     [Fact]
+    public void Logger_TakesLinesFromSeveralThreadsAtOnce()
+    {
+        // One logger serves the API, the gateway and the client, whose hub events come on pool threads.
+        Parallel.For(0, 8, _ => { for (int i = 0; i < 20000; i++) TestServer.Logger.LogString("line " + i); });
+    }
+
+    [Fact]
     public async Task SignIn_RefusedUntilVerified_ResentLinkVerifies()
     {
         await TestServer.AdminAsync();

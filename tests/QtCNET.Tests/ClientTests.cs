@@ -417,7 +417,7 @@ public class ClientTests : IDisposable
         bool forced = false;
         gateway.OnUserForceLogout += (_, _) => forced = true;
         using var main = new MainWindow(Wait(TestServer.AdminAsync()));
-        Assert.Same(main.Get<ContextMenuStrip>("ctxmAdminUserList"), main.Get<ListView>("lvUserDirectory").ContextMenuStrip);
+        Until(() => main.Get<ContextMenuStrip>("ctxmAdminUserList") == main.Get<ListView>("lvUserDirectory").ContextMenuStrip, "the admin menu");
         using var dialogs = new Dialogs(DialogResult.Yes);
         main.OnUser(victim.CurrentUser.Username, "deleteUserToolStripMenuItem_Click");
         Until(() => forced, "the forced sign-out");

@@ -24,14 +24,15 @@ public class LoggingService : IDisposable, ILogger {
     /// <summary>
     /// The file used to store the log information.
     /// </summary>
-    private StreamWriter LogFile { get; set; }
+    private TextWriter LogFile { get; set; }
 
     public LoggingService() {
         LogDate = DateTime.Now;
         LogFilePath = $"./Logs/QtCClientLog_{LogDate:ddMMyyy-hhmm}.log";
         if (!Directory.Exists("./Logs")) { Directory.CreateDirectory("./Logs"); }
         // File.Create overwrites any file already at this path.
-        LogFile = new(File.Create(LogFilePath));
+        // The API services and the client's event handlers log from several threads at once.
+        LogFile = TextWriter.Synchronized(new StreamWriter(File.Create(LogFilePath)));
     }
 
     /// <summary>

@@ -441,8 +441,9 @@ public class ClientTests : IDisposable
             return true;
         }))
             Call(main.Form, "llblClaimSpin_LinkClicked", null, null);
-        Assert.InRange(won, 1, 299);
-        Until(() => main.Label("lblCurrencyAmount").Text == won.ToString("N0") && !main.Get<LinkLabel>("llblClaimSpin").Visible, "the prize");
+        // One spin in 300 wins nothing: nothing is claimed then, and the link stays.
+        Assert.InRange(won, 0, 299);
+        Until(() => main.Label("lblCurrencyAmount").Text == won.ToString("N0") && main.Get<LinkLabel>("llblClaimSpin").Visible == (won == 0), "the prize");
     }
 
     [Fact]

@@ -108,8 +108,9 @@ public class GatewayTests
 
         var refreshed = Event<EventArgs>(h => ga.OnRefreshUserListsReceived += h);
         await gb.StopAsync();
-        await refreshed;
-        var info = (await alice.GetUserInformationAsync(bob.CurrentUser.Id)).Data;
+        await refreshed; // perhaps still the one for bob's connection: the status is read until it changes
+        UserInformationDto info;
+        for (int i = 0; (info = (await alice.GetUserInformationAsync(bob.CurrentUser.Id)).Data).Status != 0 && i < 50; i++) await Task.Delay(100);
         Assert.Equal(0, info.Status);
         Assert.True(DateTime.UtcNow - info.LastLogin.ToUniversalTime() < TimeSpan.FromMinutes(1));
 

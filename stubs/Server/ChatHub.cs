@@ -68,14 +68,15 @@ public class ChatHub(Store store, IConfiguration config) : Hub
     // Sends the group its members and stores a room's user count.
     private async Task GroupChanged(string group)
     {
-        var ids = Connections.Values.Where(c => c.Group == group).Select(c => c.UserId).Distinct().ToList();
-        var users = ids.Select(store.Find).OfType<Account>().Select(a => a.ToUser()).ToList();
-        lock (store)
+        List<string> ids;
+        lock (store) // read under the lock, so that of two joins at once the later count is stored last
         {
+            ids = Connections.Values.Where(c => c.Group == group).Select(c => c.UserId).Distinct().ToList();
             if (store.Rooms.FirstOrDefault(r => r.Id == group) is { } room)
                 room.UserCount = ids.Count;
         }
         store.Save();
+        var users = ids.Select(store.Find).OfType<Account>().Select(a => a.ToUser()).ToList();
         await Clients.Group(group).SendAsync("RoomUserList", users);
         await Clients.All.SendAsync("RefreshRoomList");
     }

@@ -67,9 +67,11 @@ public sealed class MainWindow : IDisposable
     public void Dispose()
     {
         Form.DialogResult = DialogResult.OK;
-        Form.Close();
+        // The gateway goes first, and the refreshes it started land, so none reaches a closed window.
         Wait(Gateway.DisposeAsync());
         Pump(() => false, 300);
+        Form.Close();
+        Pump(() => false, 100);
     }
 }
 

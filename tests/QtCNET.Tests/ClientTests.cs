@@ -70,6 +70,7 @@ public sealed class MainWindow : IDisposable
         // The gateway goes first, and the refreshes it started land, so none reaches a closed window.
         Wait(Gateway.DisposeAsync());
         Pump(() => false, 300);
+        Until(() => Get<SemaphoreSlim>("_contactsRefreshLock").CurrentCount == 1 && Get<SemaphoreSlim>("_roomsRefreshLock").CurrentCount == 1, "Main's refreshes");
         Form.Close();
         Pump(() => false, 100);
     }

@@ -146,7 +146,7 @@ public partial class Main : Form
             return;
         }
 
-        Thread pickerThread = new(async () =>
+        Thread pickerThread = new(() =>
         {
             using OpenFileDialog dlg = new()
             {
@@ -156,7 +156,9 @@ public partial class Main : Form
             };
 
             DialogResult dr = dlg.ShowDialog();
-            if (dr == DialogResult.OK)
+            // Only the dialog runs on this thread: the upload continues on the UI thread, which
+            // owns the picture box.
+            if (dr == DialogResult.OK) Invoke(new Action(async () =>
             {
                 var response = await _apiService.UpdateUserProfilePic(dlg.FileName);
                 if (response.Success)
@@ -194,7 +196,7 @@ public partial class Main : Form
                         }
                     }
                 }
-            }
+            }));
         });
         pickerThread.SetApartmentState(ApartmentState.STA);
         pickerThread.Start();
@@ -946,9 +948,9 @@ public partial class Main : Form
                 return;
             }
             if (InvokeRequired)
-                Invoke(new Action(() => ApplyContacts(contactsRes.Data)));
+                await (Task)Invoke(new Func<Task>(() => ApplyContacts(contactsRes.Data)));
             else
-                ApplyContacts(contactsRes.Data);
+                await ApplyContacts(contactsRes.Data);
         }
         finally
         {
@@ -958,7 +960,7 @@ public partial class Main : Form
 
 
 
-    private async void ApplyContacts(List<Contact> newContacts)
+    private async Task ApplyContacts(List<Contact> newContacts)
     {
         this.lblRequestNotif.Visible = newContacts.Any(e => e.UserId == _apiService.CurrentUser.Id
             && e.UserStatus == Contact.ContactStatus.Pending);
@@ -1128,11 +1130,10 @@ public partial class Main : Form
         {
             if (pfpRes.Success && pfpRes.Data is not null)
             {
-                using (MemoryStream ms = new(pfpRes.Data))
-                {
-                    this.ilProfilePics.Images.Add(userId, Image.FromStream(ms));
-                    ms.Dispose();
-                }
+                // Replaces the picture of an earlier refresh, so the list holds one per user; the
+                // stream stays open for the image list to draw from.
+                this.ilProfilePics.Images.RemoveByKey(userId);
+                this.ilProfilePics.Images.Add(userId, Image.FromStream(new MemoryStream(pfpRes.Data)));
             }
             else
             {
@@ -1150,12 +1151,10 @@ public partial class Main : Form
                 HttpResponseMessage? res = await client.GetAsync(item.ThumbnailUrl);
                 if (res is not null && res.IsSuccessStatusCode)
                 {
-                    using (Stream stream = await res.Content.ReadAsStreamAsync())
-                    {
-                        Image img = Image.FromStream(stream);
-                        stream.Dispose();
-                        this.ilStoreThumbnails.Images.Add(item.Id.ToString(), img);
-                    }
+                    // The image list may draw the image after this returns, so its stream stays open.
+                    Stream stream = new MemoryStream(await res.Content.ReadAsByteArrayAsync());
+                    Image img = Image.FromStream(stream);
+                    this.ilStoreThumbnails.Images.Add(item.Id.ToString(), img);
                 }
                 else
                 {
@@ -1306,7 +1305,7 @@ public partial class Main : Form
     {
         DirectMessageEventArgs args = (DirectMessageEventArgs)e;
         LoggingService.LogString($"Direct Message Received From '{args.User.Username}'");
-        DirectMessage dm = (DirectMessage)Application.OpenForms.Cast<Form>().FirstOrDefault(i => i.Name == "DirectMessage");
+        DirectMessage dm = (DirectMessage)Application.OpenForms.Cast<Form>().FirstOrDefault(i => i.Name == "DirectMessage" && ((DirectMessage)i).User.Id == args.User.Id);
         if (dm is not null && dm.User.Id == args.User.Id)
         {
             dm.Messages.Add($"{args.User.Username}: {args.Message.Content}");

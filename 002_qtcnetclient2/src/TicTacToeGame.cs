@@ -314,7 +314,8 @@ namespace qtc_net_client_2
 
         private async void TicTacToeGame_FormClosed(object sender, FormClosedEventArgs e)
         {
-            if (GameHubConnection != null && GameHubConnection.State == HubConnectionState.Connected)
+            // A connection still reconnecting is stopped too, and its prize granted.
+            if (GameHubConnection != null && GameHubConnection.State is HubConnectionState.Connected or HubConnectionState.Reconnecting)
             {
                 if (JackpotWon)
                 {

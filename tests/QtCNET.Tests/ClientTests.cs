@@ -324,6 +324,24 @@ public class ClientTests : IDisposable
         Assert.Equal(2, dialogs.Texts.Count);
     }
 
+    [Fact]
+    public void Contacts_TwoRefreshesCloseTogether_ListEachOnce()
+    {
+        var (a, _, _) = SignUp("refa");
+        foreach (var other in new[] { "refb", "refc", "refd" })
+            Assert.True(Wait(a.AddContactToCurrentUser(SignUp(other).api.CurrentUser.Id)).Success);
+        using var main = new MainWindow(a);
+        var refreshLock = main.Get<SemaphoreSlim>("_contactsRefreshLock");
+        Until(() => main.In<ContactEntryControl>("flpContacts").Count() == 3 && refreshLock.CurrentCount == 1, "the contacts");
+        // The second starts as soon as the first lets go of the refresh.
+        var refresh = typeof(Main).GetMethod("RefreshContactsList", BindingFlags.Instance | BindingFlags.NonPublic)!;
+        Task? second = null;
+        ((Task)refresh.Invoke(main.Form, null)).ContinueWith(_ => second = (Task)refresh.Invoke(main.Form, null), TaskScheduler.FromCurrentSynchronizationContext());
+        Until(() => second?.IsCompleted == true, "both refreshes");
+        Pump(() => false, 1500);
+        Assert.Equal(3, main.In<ContactEntryControl>("flpContacts").Count());
+    }
+
     // Direct messages
 
     [Fact]
@@ -360,7 +378,18 @@ public class ClientTests : IDisposable
         Wait(gb.SendDirectMessageAsync(aInfo, new Message { Content = "two" }));
         Until(() => dm!.Messages.Contains(b.CurrentUser.Username + ": two"), "the second line");
         Assert.Single(Application.OpenForms.OfType<DirectMessage>());
+
+        // A second sender's window, opened after the first, is the one its next line extends.
+        var (c, _, _) = SignUp("rcvc");
+        var gc = Connected(c);
+        Wait(gc.SendDirectMessageAsync(aInfo, new Message { Content = "one" }));
+        Until(() => Open<DirectMessage>(d => d.User.Id == c.CurrentUser.Id) != null, "the second window");
+        Wait(gc.SendDirectMessageAsync(aInfo, new Message { Content = "two" }));
+        Until(() => Open<DirectMessage>(d => d.User.Id == c.CurrentUser.Id)!.Messages.Contains(c.CurrentUser.Username + ": two"), "its second line");
+        Pump(() => false, 300);
+        Assert.Equal(2, Application.OpenForms.OfType<DirectMessage>().Count());
         Wait(gb.DisposeAsync());
+        Wait(gc.DisposeAsync());
     }
 
     // Rooms
@@ -489,7 +518,7 @@ public class ClientTests : IDisposable
         Assert.Null(Wait(user.GetOwnedStoreItem(1)).Data);
     }
 
-    private static string Band(int p) => p < 49 ? "not good cheif :(" : p < 99 ? "its aight :/" : p < 149 ? "its good :)" : p < 199 ? "very good :D" : p > 200 ? "$ AWESOME $" : "Cannot Determine";
+    private static string Band(int p) => p < 49 ? "not good cheif :(" : p < 99 ? "its aight :/" : p < 149 ? "its good :)" : p < 199 ? "very good :D" : "$ AWESOME $";
 
     [Fact]
     public void StockMarket_ShowsPriceAndTrades()
@@ -596,13 +625,34 @@ public class ClientTests : IDisposable
         string url = $"http://localhost:{new Random().Next(20000, 30000)}/";
         listener.Prefixes.Add(url);
         listener.Start();
-        listener.GetContextAsync().ContinueWith(t =>
+        Task Serve(string? body) => listener.GetContextAsync().ContinueWith(t =>
         {
+            if (body == null) t.Result.Response.StatusCode = 404;
             using var w = new StreamWriter(t.Result.Response.OutputStream);
-            w.Write("{\"Version\":\"9.0.0\",\"IsUpdateMandatory\":false,\"DownloadUrl\":\"" + url + "\",\"ClientFileName\":\"qtc-net-client-2.exe\"}");
+            w.Write(body ?? "");
         });
+        string Info(string file) => "{\"Version\":\"9.0.0\",\"IsUpdateMandatory\":false,\"DownloadUrl\":\"" + url + "\",\"ClientFileName\":\"" + file + "\"}";
+        Serve(Info("qtc-net-client-2.exe"));
         Wait(new UpdateService(url).CheckForUpdatesAsync());
-        listener.Stop();
         Assert.StartsWith("An Update For QtC.NET Is Available.", dialogs.Texts.Single());
+
+        // Accepted, but the new client can't be had: the old one stays where it is.
+        string client = "qtc-update-" + Guid.NewGuid().ToString("N") + ".exe";
+        File.WriteAllText(client, "old client");
+        dialogs.Answer = DialogResult.Yes;
+        dialogs.Texts.Clear();
+        Serve(Info(client)).ContinueWith(_ => Serve(null));
+        try
+        {
+            Wait(new UpdateService(url).CheckForUpdatesAsync());
+            Assert.StartsWith("Update Failed. Please Check Your Internet Connection.", dialogs.Texts.Last());
+            Assert.Equal("old client", File.ReadAllText(client));
+        }
+        finally
+        {
+            listener.Stop();
+            File.Delete(client);
+            File.Delete(client + ".bak");
+        }
     }
 }

@@ -28,7 +28,7 @@ public class LoggingService : IDisposable, ILogger {
 
     public LoggingService() {
         LogDate = DateTime.Now;
-        LogFilePath = $"./Logs/QtCClientLog_{LogDate:ddMMyyy-hhmm}.log";
+        LogFilePath = $"./Logs/QtCClientLog_{LogDate:ddMMyyy-HHmm}.log";
         if (!Directory.Exists("./Logs")) { Directory.CreateDirectory("./Logs"); }
         // File.Create overwrites any file already at this path.
         // The API services and the client's event handlers log from several threads at once.

@@ -113,9 +113,8 @@ namespace qtc_net_client_2.Forms
 
             // Play the message received sound
             // Do not play if the message is from the current user
-            if (!args.Message.Contains(_apiService.CurrentUser.Username))
+            if (args.Message.Split(':')[0] != _apiService.CurrentUser.Username)
             {
-                // Skipped for any message whose text contains the current username anywhere.
                 AudioService.PlaySoundEffect("sndMessage");
             }
         }

@@ -25,6 +25,7 @@ namespace qtc_net_client_2.Forms
         private readonly IApiService _apiService;
 
         private readonly List<User> RoomUserList = new List<User>();
+        private int RoomUserListVersion;
 
         private Room Room;
         private IContainer components;
@@ -84,6 +85,8 @@ namespace qtc_net_client_2.Forms
         {
             this._gatewayService.OnRoomMessageReceived -= this._gatewayService_OnServerMessageReceived;
             this._gatewayService.OnRoomUserListReceived -= this._gatewayService_OnRoomUserListReceived;
+            this._gatewayService.OnRoomDeleted -= this._gatewayService_OnRoomDeleted;
+            this._gatewayService.OnGuestUserJoin -= this._gatewayService_OnGuestUserJoin;
 
             // Leave only if the gateway still reports a current room.
             if (this._gatewayService.CurrentRoom != null)
@@ -162,12 +165,14 @@ namespace qtc_net_client_2.Forms
 
             // The sender is the text before the first ':'. For "alice: hi" this gives "alice". An
             // unknown sender yields a null id and no avatar.
-            User user = this.RoomUserList.FirstOrDefault(c => c.Username == msgEventArgs.Message.Split(':')[0]);
+            // This runs off the UI thread, which refills the list under the same lock.
+            User user;
+            lock (this.RoomUserList) user = this.RoomUserList.FirstOrDefault(c => c.Username == msgEventArgs.Message.Split(':')[0]);
 
             this.AddMessage(msgEventArgs.Message, user?.Id);
 
             // Audio
-            if (!msgEventArgs.Message.Contains(this._apiService.CurrentUser.Username))
+            if (msgEventArgs.Message.Split(':')[0] != this._apiService.CurrentUser.Username)
             {
                 this.AudioService.PlaySoundEffect("sndMessage");
             }
@@ -183,16 +188,20 @@ namespace qtc_net_client_2.Forms
                 // users and images are added later on the UI thread.
                 this.Invoke(async () =>
                 {
-                    this.RoomUserList.Clear();
+                    // A newer list stops this one at its next user, so two lists never mix.
+                    int version = ++this.RoomUserListVersion;
+                    lock (this.RoomUserList) this.RoomUserList.Clear();
                     this.lvUserList.Items.Clear();
 
                     foreach (User user in args.UserList)
                     {
+                        if (version != this.RoomUserListVersion) return;
+
                         // Status is used as the image key, so it must be one of the ilStatusIcons
                         // keys ("Offline", "Online", "Away", "DND") for an icon to show.
                         this.lvUserList.Items.Add(user.Username, user.Status);
 
-                        this.RoomUserList.Add(user);
+                        lock (this.RoomUserList) this.RoomUserList.Add(user);
 
                         ServiceResponse<byte[]> pfp = await this._apiService.GetUserProfilePic(user.Id);
                         if (pfp != null && pfp.Success && pfp.Data != null)
@@ -200,7 +209,8 @@ namespace qtc_net_client_2.Forms
                             using MemoryStream ms = new MemoryStream(pfp.Data);
                             using Bitmap img = new Bitmap(ms);
 
-                            // Keyed by user id so AddMessage can find the avatar.
+                            // Keyed by user id so AddMessage can find the avatar; one per user.
+                            this.ilProfileImages.Images.RemoveByKey(user.Id);
                             this.ilProfileImages.Images.Add(user.Id, img);
                         }
                     }
@@ -227,7 +237,7 @@ namespace qtc_net_client_2.Forms
                     this.AddMessage("Server: This Room Was Deleted By An Admin.");
 
                     this.lvUserList.Items.Clear();
-                    this.RoomUserList.Clear();
+                    lock (this.RoomUserList) this.RoomUserList.Clear();
 
                     // The window stays open so the history can still be read, but no further input
                     // is possible.

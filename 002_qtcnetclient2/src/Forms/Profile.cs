@@ -65,10 +65,9 @@ namespace qtc_net_client_2.Forms
             //Handling Creating Bitmap from PFP and Setting to ProfilePNG if found
             if (pfpRes != null && pfpRes.Success && pfpRes.Data != null)
             {
-                using MemoryStream ms = new MemoryStream(pfpRes.Data);
-                // GDI+ may need the source stream for the bitmap's whole life, but userPfp is
-                // disposed right after the composite is built, so the stream is only needed until
-                // then.
+                // GDI+ may need the source stream for the bitmap's whole life, so it is left open
+                // for the composite built below.
+                MemoryStream ms = new MemoryStream(pfpRes.Data);
                 userPfp = new Bitmap(ms);
             }
 
@@ -105,10 +104,8 @@ namespace qtc_net_client_2.Forms
 
             if (cosmeticRes != null)
             {
-                using (MemoryStream ms = new MemoryStream(cosmeticRes))
-                {
-                    cosmetic = new Bitmap(ms);
-                }
+                MemoryStream ms = new MemoryStream(cosmeticRes);
+                cosmetic = new Bitmap(ms);
             }
 
             // The factory's result must not depend on the three inputs, because all three are
@@ -154,13 +151,9 @@ namespace qtc_net_client_2.Forms
                                 btnAddContact.Enabled = false;
 
                                 //Using MemoryStream and Image.FromStream to load image and not keep file lock on application .exe
-                                using (MemoryStream ms = new MemoryStream(Properties.Resources.RequestSentIcon))
-                                {
-                                    // The stream is disposed right after, so the returned image
-                                    // must not need its stream later.
-                                    btnAddContact.Image = Image.FromStream(ms);
-                                    ms.Dispose();
-                                }
+                                // The image needs its stream for its whole life, so the stream
+                                // stays open.
+                                btnAddContact.Image = Image.FromStream(new MemoryStream(Properties.Resources.RequestSentIcon));
 
                                 btnCancelRequest.Visible = true;
                                 break;
@@ -257,11 +250,7 @@ namespace qtc_net_client_2.Forms
                 // Disabled so a second click can't send a duplicate request while the request is
                 // pending.
                 btnAddContact.Enabled = false;
-                using (MemoryStream ms = new MemoryStream(Properties.Resources.RequestSentIcon))
-                {
-                    btnAddContact.Image = Image.FromStream(ms);
-                    ms.Dispose();
-                }
+                btnAddContact.Image = Image.FromStream(new MemoryStream(Properties.Resources.RequestSentIcon));
 
                 btnCancelRequest.Visible = true;
             }
@@ -301,7 +290,7 @@ namespace qtc_net_client_2.Forms
                 // when the request is accepted.
                 btnAddContact.Click += btnAddContact_Click_Remove;
 
-                if (_userInformationDto.Status >= 1) btnMessage.Visible = true;
+                if (_userInformationDto?.Status >= 1) btnMessage.Visible = true;
             }
         }
 

@@ -156,7 +156,7 @@ namespace qtc_net_client_2.Forms
                     lblMarketStatus.Text = "very good :D";
                     lblMarketStatus.ForeColor = Color.Blue;
                 }
-                else if (request.Data > 200)
+                else if (request.Data >= 199)
                 {
                     lblMarketStatus.Text = "$ AWESOME $";
                     lblMarketStatus.ForeColor = Color.LightGreen;

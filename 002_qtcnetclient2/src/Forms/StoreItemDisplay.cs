@@ -49,12 +49,11 @@ namespace qtc_net_client_2.Forms
                     HttpResponseMessage? thumbnailRequestResult = await httpClient.GetAsync(StoreItem.ThumbnailUrl);
                     if (thumbnailRequestResult != null && thumbnailRequestResult.IsSuccessStatusCode)
                     {
-                        using (Stream thumbnailRequestResultContentStream = await thumbnailRequestResult.Content.ReadAsStreamAsync())
-                        {
-                            Image image = Image.FromStream(thumbnailRequestResultContentStream);
-                            thumbnailRequestResultContentStream.Dispose();
-                            pbItemThumbnail.Image = image;
-                        }
+                        // The image needs its stream for its whole life, so it reads from a copy
+                        // that stays open after the response is gone.
+                        Stream thumbnailRequestResultContentStream = new MemoryStream(await thumbnailRequestResult.Content.ReadAsByteArrayAsync());
+                        Image image = Image.FromStream(thumbnailRequestResultContentStream);
+                        pbItemThumbnail.Image = image;
                     }
                     else
                     {

@@ -16,6 +16,8 @@ namespace qtc_net_client_2.Services
             if (!File.Exists($"./Sounds/{soundName}.wav"))
                 return;
 
+            // The sound before this one is released, so devices and open files don't pile up.
+            Dispose();
             OutputDevice = new WaveOutEvent();
             AudioFileReader = new AudioFileReader($"./Sounds/{soundName}.wav");
 
@@ -28,6 +30,8 @@ namespace qtc_net_client_2.Services
             if (!File.Exists($"./Sounds/{soundName}.wav"))
                 return;
 
+            // The sound before this one is released, so devices and open files don't pile up.
+            Dispose();
             OutputDevice = new WaveOutEvent();
             AudioFileReader = new AudioFileReader($"./Sounds/{soundName}.wav");
 
@@ -44,24 +48,30 @@ namespace qtc_net_client_2.Services
             if (!File.Exists($"./Sounds/{soundName}.wav"))
                 return;
 
+            // The sound before this one is released, so devices and open files don't pile up.
+            Dispose();
             OutputDevice = new WaveOutEvent();
             AudioFileReader = new AudioFileReader($"./Sounds/{soundName}.wav");
 
             OutputDevice.Init(AudioFileReader);
             OutputDevice.Play();
             int loopsPlayed = 0;
-            OutputDevice.PlaybackStopped += (sender, args) =>
+            WaveOutEvent loopDevice = OutputDevice;
+            EventHandler<StoppedEventArgs> loop = null;
+            loop = (sender, args) =>
             {
                 loopsPlayed++;
-                if (loopsPlayed == loopCount)
+                // A newer sound released this device; the loop ends with it.
+                if (loopsPlayed == loopCount || OutputDevice != loopDevice)
                 {
-                    OutputDevice.PlaybackStopped -= null;
+                    loopDevice.PlaybackStopped -= loop;
                     return;
                 }
 
                 AudioFileReader.Seek(0, SeekOrigin.Begin);
                 OutputDevice.Play();
             };
+            OutputDevice.PlaybackStopped += loop;
         }
 
         public void Dispose()

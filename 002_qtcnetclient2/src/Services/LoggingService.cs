@@ -15,7 +15,7 @@ namespace qtc_net_client_2.Services
         public LoggingService()
         {
             LogDate = DateTime.Now;
-            LogFilePath = "./Logs/QtCClientLog_" + LogDate.ToString("ddMMyyy-hhmm") + ".log";
+            LogFilePath = "./Logs/QtCClientLog_" + LogDate.ToString("ddMMyyy-HHmm") + ".log";
             if (!Directory.Exists("./Logs"))
             {
                 Directory.CreateDirectory("./Logs");

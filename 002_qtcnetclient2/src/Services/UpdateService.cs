@@ -48,8 +48,8 @@ namespace qtc_net_client_2.Services
 
                             if(dialogResult == DialogResult.Yes)
                             {
+                                // UpdateAsync returns only when the update failed.
                                 await UpdateAsync(updateInfo);
-                                return;
                             }
                             Environment.Exit(1);
                         }
@@ -81,8 +81,9 @@ namespace qtc_net_client_2.Services
                 {
                     File.Delete($"./{updateInfo.ClientFileName}.bak");
                 }
-                File.Move($"./{updateInfo.ClientFileName}", $"{updateInfo.ClientFileName}.bak");
+                // The download is asked for first, so a failed one leaves the client in place.
                 var stm = await client.GetStreamAsync(updateInfo.ClientFileName);
+                File.Move($"./{updateInfo.ClientFileName}", $"{updateInfo.ClientFileName}.bak");
 
                 using (FileStream fs = new FileStream($"./{updateInfo.ClientFileName}", FileMode.Create))
                 {

@@ -613,7 +613,7 @@ public class ClientTests : IDisposable
     }
 
     [Fact]
-    public void UpdateCheck_SameVersionSilent_NewerVersionPrompts()
+    public void UpdateCheck_SameVersionSilent_NewerVersionPrompts_FailedDownloadKeepsClient()
     {
         using var dialogs = new Dialogs(DialogResult.No);
         Wait(new UpdateService(TestServer.Url + "/updates/").CheckForUpdatesAsync());

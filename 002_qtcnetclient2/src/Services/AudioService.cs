@@ -30,7 +30,6 @@ namespace qtc_net_client_2.Services
             if (!File.Exists($"./Sounds/{soundName}.wav"))
                 return;
 
-            // The sound before this one is released, so devices and open files don't pile up.
             Dispose();
             OutputDevice = new WaveOutEvent();
             AudioFileReader = new AudioFileReader($"./Sounds/{soundName}.wav");
@@ -48,7 +47,6 @@ namespace qtc_net_client_2.Services
             if (!File.Exists($"./Sounds/{soundName}.wav"))
                 return;
 
-            // The sound before this one is released, so devices and open files don't pile up.
             Dispose();
             OutputDevice = new WaveOutEvent();
             AudioFileReader = new AudioFileReader($"./Sounds/{soundName}.wav");

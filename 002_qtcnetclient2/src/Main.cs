@@ -1306,7 +1306,7 @@ public partial class Main : Form
         DirectMessageEventArgs args = (DirectMessageEventArgs)e;
         LoggingService.LogString($"Direct Message Received From '{args.User.Username}'");
         DirectMessage dm = (DirectMessage)Application.OpenForms.Cast<Form>().FirstOrDefault(i => i.Name == "DirectMessage" && ((DirectMessage)i).User.Id == args.User.Id);
-        if (dm is not null && dm.User.Id == args.User.Id)
+        if (dm is not null)
         {
             dm.Messages.Add($"{args.User.Username}: {args.Message.Content}");
         }

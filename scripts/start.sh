@@ -9,7 +9,7 @@ url=${QTC_SERVER_URL:-http://localhost:5268}
 server=$!
 trap 'kill $server' EXIT
 until curl -sf "$url/api/ping" >/dev/null; do sleep 1; done
-cd 002_qtcnetclient2/bin/Debug/net48
+cd qtc-net-client-2/bin/Debug/net48
 [ -f config.json ] || printf '{ "ServerUrl": "%s", "UpdateUrl": "%s/updates/" }\n' "$url" "$url" > config.json
 export MONO_IOMAP=all
 if [ -n "${DISPLAY:-}" ]; then mono qtc-net-client-2.exe; else xvfb-run -a -s "-screen 0 1280x1024x24" mono qtc-net-client-2.exe; fi

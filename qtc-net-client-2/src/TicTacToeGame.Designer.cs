@@ -414,7 +414,7 @@ namespace qtc_net_client_2
             StartPosition = FormStartPosition.CenterScreen;
             Text = "QtC.NET qGame - qTic-Tac-Toe";
             FormClosed += TicTacToeGame_FormClosed;
-            Load += Main_Load;
+            Load += TicTacToeGame_Load;
             pBoard.ResumeLayout(false);
             ((System.ComponentModel.ISupportInitialize)pbBoard).EndInit();
             pSymbolSelection.ResumeLayout(false);

@@ -27,17 +27,15 @@ namespace qtc_net_client_2
             InitializeComponent();
         }
 
-        private async void Main_Load(object sender, EventArgs e)
+        private async void TicTacToeGame_Load(object sender, EventArgs e)
         {
-            #pragma warning disable CS8604 // Disable null warnings for cast to string
             GameHubConnection = new HubConnectionBuilder()
                 .WithUrl($"{_config.ServerUrl}/tttgame", options =>
                 {
-                    options.AccessTokenProvider = () => Task.FromResult((string?)_apiService.SessionToken);
+                    options.AccessTokenProvider = () => Task.FromResult(_apiService.SessionToken);
                 })
                 .WithAutomaticReconnect()
                 .Build();
-            #pragma warning restore CS8604
 
             #region SignalR
             // Waiting For Player

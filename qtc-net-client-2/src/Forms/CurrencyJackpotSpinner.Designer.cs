@@ -95,12 +95,12 @@ namespace qtc_net_client_2.Forms
             FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = "TokenJackpotSpinner";
+            Name = "CurrencyJackpotSpinner";
             StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
             Text = "QtC.NET Client - Jackpot Spin";
-            FormClosing += TokenJackpotSpinner_FormClosing;
-            FormClosed += TokenJackpotSpinner_FormClosed;
-            Load += TokenJackpotSpinner_Load;
+            FormClosing += CurrencyJackpotSpinner_FormClosing;
+            FormClosed += CurrencyJackpotSpinner_FormClosed;
+            Load += CurrencyJackpotSpinner_Load;
             ((System.ComponentModel.ISupportInitialize)pbHornLeft).EndInit();
             ((System.ComponentModel.ISupportInitialize)pbHornRight).EndInit();
             ResumeLayout(false);

@@ -18,7 +18,7 @@ namespace qtc_net_client_2.Forms
             InitializeComponent();
         }
 
-        private async void TokenJackpotSpinner_Load(object sender, EventArgs e)
+        private async void CurrencyJackpotSpinner_Load(object sender, EventArgs e)
         {
             btnClaim.Enabled = false;
             AllowClose = false;
@@ -26,14 +26,14 @@ namespace qtc_net_client_2.Forms
             await StartSpinAnimation(lblTokensWon);
         }
 
-        private void TokenJackpotSpinner_FormClosed(object sender, FormClosedEventArgs e)
+        private void CurrencyJackpotSpinner_FormClosed(object sender, FormClosedEventArgs e)
         {
             DialogResult = DialogResult.OK;
             _audioService.Dispose();
             Close();
         }
 
-        private void TokenJackpotSpinner_FormClosing(object sender, FormClosingEventArgs e)
+        private void CurrencyJackpotSpinner_FormClosing(object sender, FormClosingEventArgs e)
         {
             if (!AllowClose)
             {

@@ -999,18 +999,18 @@ public partial class Main : Form
 
         if (user.Data is not null)
         {
-            switch (user.Data.Status)
+            switch ((UserStatus)user.Data.Status)
             {
-                case 0:
+                case UserStatus.Offline:
                     ctrl.StatusColor = Color.Gray;
                     break;
-                case 1:
+                case UserStatus.Online:
                     ctrl.StatusColor = Color.LightGreen;
                     break;
-                case 2:
+                case UserStatus.Away:
                     ctrl.StatusColor = Color.Gold;
                     break;
-                case 3:
+                case UserStatus.DoNotDisturb:
                     ctrl.StatusColor = Color.Red;
                     break;
             }

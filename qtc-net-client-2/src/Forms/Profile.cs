@@ -170,8 +170,8 @@ namespace qtc_net_client_2.Forms
                                 btnAddContact.Click += btnAddContact_Click_Remove;
 
                                 //Messaging only for users who are not offline, last online only for offline users
-                                if(_userInformationDto.Status >= 1) btnMessage.Visible = true;
-                                if (_userInformationDto.Status == 0) lblLastOnline.Visible = true;
+                                if(_userInformationDto.Status >= (int)UserStatus.Online) btnMessage.Visible = true;
+                                if (_userInformationDto.Status == (int)UserStatus.Offline) lblLastOnline.Visible = true;
                                 break;
 
                         }
@@ -206,8 +206,8 @@ namespace qtc_net_client_2.Forms
                                 btnAddContact.Click += btnAddContact_Click_Remove;
 
                                 //Messaging only for users who are not offline, last online only for offline users
-                                if (_userInformationDto.Status >= 1) btnMessage.Visible = true;
-                                if (_userInformationDto.Status == 0) lblLastOnline.Visible = true;
+                                if (_userInformationDto.Status >= (int)UserStatus.Online) btnMessage.Visible = true;
+                                if (_userInformationDto.Status == (int)UserStatus.Offline) lblLastOnline.Visible = true;
                                 break;
 
                         }
@@ -290,7 +290,7 @@ namespace qtc_net_client_2.Forms
                 // when the request is accepted.
                 btnAddContact.Click += btnAddContact_Click_Remove;
 
-                if (_userInformationDto?.Status >= 1) btnMessage.Visible = true;
+                if (_userInformationDto?.Status >= (int)UserStatus.Online) btnMessage.Visible = true;
             }
         }
 

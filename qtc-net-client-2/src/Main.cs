@@ -1075,11 +1075,11 @@ public partial class Main : Form
 
             if (user.ProfileCosmeticId != 0)
             {
-                var res2 = await _apiService.GetStoreItem(user.ProfileCosmeticId);
-                if (res2 is not null && res2.Success && res2.Data is not null)
+                var cosmeticItemRes = await _apiService.GetStoreItem(user.ProfileCosmeticId);
+                if (cosmeticItemRes is not null && cosmeticItemRes.Success && cosmeticItemRes.Data is not null)
                 {
                     using HttpClient client = new();
-                    using HttpResponseMessage response = await client.GetAsync(res2.Data.AssetUrl);
+                    using HttpResponseMessage response = await client.GetAsync(cosmeticItemRes.Data.AssetUrl);
                     if (response.IsSuccessStatusCode)
                     {
                         cosmeticData = await response.Content.ReadAsByteArrayAsync();

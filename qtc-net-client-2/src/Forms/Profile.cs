@@ -72,13 +72,13 @@ namespace qtc_net_client_2.Forms
             }
 
             //Converting status value to readible UserStatus
-            UserStatus statusIndex = (UserStatus)_userInformationDto.Status;
+            UserStatus userStatus = (UserStatus)_userInformationDto.Status;
 
             //Set status icon for the profile picture
             Bitmap statusIcon = Properties.Resources.OnlineIcon;
 
             // An unknown status value keeps the Online icon set just above.
-            switch (statusIndex)
+            switch (userStatus)
             {
                 case UserStatus.Online:
                     statusIcon = Properties.Resources.OnlineIcon;
@@ -134,7 +134,7 @@ namespace qtc_net_client_2.Forms
             if (contactsList != null)
             {
                 //Pull the contact object containing the mutual profile user
-                var contactUser = contactsList.FirstOrDefault(on => on.UserId == _userInformationDto.Id || on.OwnerId == _userInformationDto.Id);
+                var contactUser = contactsList.FirstOrDefault(contact => contact.UserId == _userInformationDto.Id || contact.OwnerId == _userInformationDto.Id);
 
                 //Checking for valid contact object
                 if (contactUser != null)

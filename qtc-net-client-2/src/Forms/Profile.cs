@@ -170,8 +170,8 @@ namespace qtc_net_client_2.Forms
                                 btnAddContact.Click += btnAddContact_Click_Remove;
 
                                 //Messaging only for users who are not offline, last online only for offline users
-                                if(_userInformationDto.Status >= (int)UserStatus.Online) btnMessage.Visible = true;
-                                if (_userInformationDto.Status == (int)UserStatus.Offline) lblLastOnline.Visible = true;
+                                if(userStatus >= UserStatus.Online) btnMessage.Visible = true;
+                                if (userStatus == UserStatus.Offline) lblLastOnline.Visible = true;
                                 break;
 
                         }
@@ -206,8 +206,8 @@ namespace qtc_net_client_2.Forms
                                 btnAddContact.Click += btnAddContact_Click_Remove;
 
                                 //Messaging only for users who are not offline, last online only for offline users
-                                if (_userInformationDto.Status >= (int)UserStatus.Online) btnMessage.Visible = true;
-                                if (_userInformationDto.Status == (int)UserStatus.Offline) lblLastOnline.Visible = true;
+                                if (userStatus >= UserStatus.Online) btnMessage.Visible = true;
+                                if (userStatus == UserStatus.Offline) lblLastOnline.Visible = true;
                                 break;
 
                         }
